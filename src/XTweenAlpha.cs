@@ -11,7 +11,7 @@ public class XTweenAlpha : XTweener
 	public float CurrentAlpha;
 	public float FromAlpha;
 	public float ToAlpha;
-	public override void CacheState()
+	public override void Initialize()
 	{
 		Image image = GetComponent<Image>();
 		RawImage rawImage = GetComponent<RawImage>();
@@ -19,7 +19,7 @@ public class XTweenAlpha : XTweener
 		if (image != null)
 		{
 			CurrentAlpha = image.color.a;
-			// The key picks which component ApplyAlpha writes; the first match wins, so an object
+			// The key picks which component ApplyValue writes; the first match wins, so an object
 			// with both Image and Text only fades the Image.
 			ColorKey = Localization.TextTable.GetText96();
 		}
@@ -35,20 +35,20 @@ public class XTweenAlpha : XTweener
 		}
 		else
 		{
-			// No Image, RawImage or Text leaves ColorKey as it was, so ApplyAlpha skips the root
+			// No Image, RawImage or Text leaves ColorKey as it was, so ApplyValue skips the root
 			// and only children can change.
 			CurrentAlpha = 1;
 		}
 		FromAlpha = OriginAlpha;
 		ToAlpha = EndAlpha;
 	}
-	public override void Evaluate(float factor)
+	public override void Apply(float factor)
 	{
 		// Lerp clamps factor to 0..1, so FromAlpha 1, ToAlpha 0 and factor 0.25 give alpha 0.75.
 		CurrentAlpha = Mathf.Lerp(FromAlpha, ToAlpha, factor);
-		ApplyAlpha();
+		ApplyValue();
 	}
-	public override void ApplyAlpha()
+	public override void ApplyValue()
 	{
 		Color c = Color.white;
 		string key = ColorKey;
@@ -96,13 +96,13 @@ public class XTweenAlpha : XTweener
 			textList[i].color = c;
 		}
 	}
-	public override void ReverseFromCurrent()
+	public override void CaptureFrom()
 	{
 		// Starts the next run from the alpha reached so far, so a reversal mid-fade does not jump.
 		FromAlpha = CurrentAlpha;
 		ToAlpha = EndAlpha;
 	}
-	public override void ReverseToCurrent()
+	public override void CaptureTo()
 	{
 		FromAlpha = OriginAlpha;
 		ToAlpha = CurrentAlpha;

@@ -15,7 +15,7 @@ public class XTweenBlink : XTweener
 	float _on;
 	float _off;
 	int _limit;
-	public override void CacheState()
+	public override void Initialize()
 	{
 		Image image = GetComponent<Image>();
 		RawImage rawImage = GetComponent<RawImage>();
@@ -39,10 +39,10 @@ public class XTweenBlink : XTweener
 		_on = OnDuration;
 		_off = OffDuration;
 		// One blink cycle lasts on plus off time, 0.5 + 0.75 = 1.25 seconds with the defaults.
-		_duration = OnDuration + OffDuration;
+		Duration = OnDuration + OffDuration;
 		_limit = RepeatCount;
 	}
-	public override void Evaluate(float factor)
+	public override void Apply(float factor)
 	{
 		if(IsVisible == true)
 		{
@@ -63,15 +63,15 @@ public class XTweenBlink : XTweener
 					{
 						IsVisible = false;
 					}
-					OnFinished();
+					Pause();
 				}
 				else if (_limit > 0)
 				{
 					_limit -= 1;
 				}
 				_on = OnDuration;
-				_progress = 0f;
-				ApplyEnabled();
+				Elapsed = 0f;
+				ApplyValue();
 				return;
 			}
 		}
@@ -86,16 +86,16 @@ public class XTweenBlink : XTweener
 					{
 						IsVisible = false;
 					}
-					OnFinished();
+					Pause();
 				}
 				_off = OffDuration;
-				_progress = 0f;
-				ApplyEnabled();
+				Elapsed = 0f;
+				ApplyValue();
 				return;
 			}
 		}
 	}
-	public override void ApplyEnabled()
+	public override void ApplyValue()
 	{
 		if (ApplyToChildren == true)
 		{
@@ -131,11 +131,11 @@ public class XTweenBlink : XTweener
 			GetComponent<RawImage>().enabled = IsVisible;
 		}
 	}
-	public override void ResetOnDuration()
+	public override void CaptureFrom()
 	{
 		OnDuration = 0;
 	}
-	public override void ResetOffDuration()
+	public override void CaptureTo()
 	{
 		OffDuration = 0;
 	}

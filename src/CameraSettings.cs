@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CameraSettings : MonoBehaviour
+{
+	// The camera waypoints that VelocityFollow steps through.
+	public Transform[] f97;
+}
