@@ -41,7 +41,7 @@ public class NGotoObject : MonoBehaviour, IPointerClickHandler    // required in
             // is current.
             if (FromName == string.Empty)
             {
-                no2 = gameObject.GetComponent<NavigationObject>();
+                no2 = GetComponentInParent<NavigationObject>();
             }
             else if (FromName == "none")
             {

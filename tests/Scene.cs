@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -28,5 +29,11 @@ public abstract class Scene
 	{
 		for (float t = 0f; t < seconds - 1e-4f; t += deltaTime)
 			EngineLoop.Step(deltaTime);
+	}
+
+	// What PlayerPrefs has written to disk, as the next run of the program reads it.
+	protected static string SavedPrefs()
+	{
+		return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
 	}
 }
