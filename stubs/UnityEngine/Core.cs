@@ -413,7 +413,7 @@ namespace UnityEngine
 					body.transform.position += body.velocity * Time.deltaTime;
 			}
 			Broadcast("Update");
-			Resume(r => r.Frame < frame && (!(r.Body.Current is WaitForSeconds) || now >= r.Until - 1e-6));
+			Resume(r => r.Frame < frame && !(r.Body.Current is WaitForEndOfFrame) && (!(r.Body.Current is WaitForSeconds) || now >= r.Until - 1e-6));
 			Broadcast("LateUpdate");
 			Resume(r => r.Body.Current is WaitForEndOfFrame);
 			foreach (KeyValuePair<Object, double> entry in doomed.ToArray())

@@ -171,8 +171,7 @@ namespace UnityEngine
 
 		static float Wrap(float radians)
 		{
-			float degrees = radians * Mathf.Rad2Deg % 360f;
-			return degrees < 0f ? degrees + 360f : degrees;
+			return (radians * Mathf.Rad2Deg % 360f + 360f) % 360f;
 		}
 	}
 
