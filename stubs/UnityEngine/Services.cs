@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float timeScale { get; set; } = 1f;
+		public static float timeScale { get; internal set; } = 1f;
 	}
 
 	public static class Screen
