@@ -214,7 +214,7 @@ namespace UnityEngine
 		// The maximum is left out.
 		public static int Range(int min, int max)
 		{
-			return max <= min ? min : source.Next(min, max);
+			return source.Next(min, max);
 		}
 
 		// The maximum is included.

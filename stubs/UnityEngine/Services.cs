@@ -129,7 +129,7 @@ namespace UnityEngine
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
 			if (typeof(T) == typeof(TextAsset) && File.Exists(file + ".txt"))
-				return new TextAsset(File.ReadAllText(file + ".txt")) { name = Path.GetFileName(path) } as T;
+				return new TextAsset(File.ReadAllText(file + ".txt")) as T;
 			if ((typeof(T) == typeof(Sprite) || typeof(T) == typeof(Texture)) && File.Exists(file + ".png"))
 			{
 				T picture = Activator.CreateInstance<T>();
