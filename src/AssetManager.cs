@@ -48,22 +48,22 @@ public class AssetManager : MonoBehaviour
     {
         foreach (var asset in Assets)
         {
-            // A repeated key is skipped, so the earlier entry stays in place.
+            // A repeated or empty key is skipped, so the earlier entry stays in place.
             if (!cAssets.ContainsKey(asset.Key))
-                if (name != string.Empty)
+                if (asset.Key != string.Empty)
                     cAssets.Add(asset.Key, asset);
         }
         foreach (var material in AssetMaterials)
         {
             if (!cMater.ContainsKey(material.Key))
-                if (name != string.Empty)
+                if (material.Key != string.Empty)
                     cMater.Add(material.Key, material.Material);
         }
 
         foreach (var auio in AssetAudios)
         {
             if (!cAudio.ContainsKey(auio.Key))
-                if (name != string.Empty)
+                if (auio.Key != string.Empty)
                     cAudio.Add(auio.Key, auio);
         }
 

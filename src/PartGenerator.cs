@@ -64,9 +64,9 @@ public class PartGenerator : MonoBehaviour
                 else
                 {
                     GameObject plot = Instantiate( PickRandomPart(x + gridX, z + gridZ).Prefab );
-                    // Random.Range with ints excludes the maximum, so only 0, 90 or 180 degrees
-                    // are chosen.
-                    plot.transform.rotation = Quaternion.Euler(0, 90 * Random.Range(0, 3), 0);
+                    // The copy shows even when the shared Parts[0] object it came from is hidden.
+                    plot.SetActive(true);
+                    plot.transform.rotation = Quaternion.Euler(0, 90 * Random.Range(0, 4), 0);
                     plot.transform.position = new Vector3(gridX * CellSize + CellSize * x, 0, gridZ * CellSize + z * CellSize);
                     SetTile(x, z, plot);
                 }
@@ -151,7 +151,8 @@ public class PartGenerator : MonoBehaviour
                     else
                     {
                         GameObject newTile = Instantiate( PickRandomPart(addX + gridX, addZ + gridZ).Prefab );
-                        newTile.transform.rotation = Quaternion.Euler(0, 90 * Random.Range(0, 3), 0);
+                        newTile.SetActive(true);
+                        newTile.transform.rotation = Quaternion.Euler(0, 90 * Random.Range(0, 4), 0);
                         newTile.transform.position = new Vector3(gridX * CellSize + CellSize * addX, 0, gridZ * CellSize + addZ * CellSize);
                         SetTile(addX, addZ, newTile);   
                     }
@@ -205,8 +206,8 @@ public class PartGenerator : MonoBehaviour
         int flo = Mathf.FloorToInt(p);
         float decimals = p - flo;
         if (decimals > 0.7f)
-            return flo + 2;
-        if (decimals < 0.3f)
+            return flo + 1;
+        if (decimals > 0.3f)
             return flo;
         return flo - 1;
     }

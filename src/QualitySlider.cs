@@ -10,10 +10,11 @@ public class QualitySlider : MonoBehaviour
 	void Start ()
 	{
 		// The listener is added before the value is set, so loading the stored level also applies
-		// it.
+		// it; a stored level equal to the slider's value fires no change, so it is applied below.
 		GetComponent<Slider> ().onValueChanged.AddListener (ApplyQuality);
 
 		GetComponent<Slider>().value = (float)PlayerPrefs.GetInt(Localization.TextTable.GetText62(), QualitySettings.GetQualityLevel());
+		ApplyQuality (GetComponent<Slider> ().value);
 	}
 
 

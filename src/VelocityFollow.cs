@@ -11,6 +11,7 @@ public class VelocityFollow : MonoBehaviour
 	{
 		this.FollowTarget = target;
 		this.cameraSettings = this.FollowTarget.GetComponent<CameraSettings>();
+		this.targetRigidbody = this.FollowTarget.GetComponent<Rigidbody>();
 	}
 
 	private void CycleWaypoint(object[] args)
@@ -52,8 +53,8 @@ public class VelocityFollow : MonoBehaviour
 		if (!this.FollowTarget)
 		{
 			this.FollowTarget = GameManager.GetPlayer().transform;
-			this.cameraSettings = this.FollowTarget.GetComponent<CameraSettings>();
 		}
+		this.cameraSettings = this.FollowTarget.GetComponent<CameraSettings>();
 		this.targetRigidbody = this.FollowTarget.GetComponent<Rigidbody>();
 		this.cameraTransform = base.GetComponentInChildren<Camera>().transform;
 		this.originalCameraLocalPosition = this.cameraTransform.localPosition;

@@ -11,10 +11,16 @@ public class YokePad : MonoBehaviour, IDragHandler, IEndDragHandler {
 
 	Vector3 newAngle;
 
+	float referenceMaxOffset;
+
+	void Awake () {
+		referenceMaxOffset = maxOffset;
+	}
+
 	void OnEnable () {
 
-		// Scales the limit against a 1280-wide reference: 100 becomes 150 on a 1920-wide screen.
-		maxOffset = maxOffset * (Screen.width / 1280f);
+		// Scales the limit set for a 1280-wide screen: 100 becomes 150 on a 1920-wide screen.
+		maxOffset = referenceMaxOffset * (Screen.width / 1280f);
 
 		StartCoroutine (Funcion ());
 

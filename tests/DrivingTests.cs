@@ -80,6 +80,13 @@ public class DrivingTests : Scene
 		Vector3 pivot = camera.transform.parent.localPosition;
 		Assert.Equal(-1.5f, pivot.z, 1);
 		Assert.Equal(2f, pivot.x, 1);
+
+		// A new target, standing still, takes over the lean from the old one.
+		GameObject van = Make("Van");
+		van.AddComponent<Rigidbody>();
+		rig.SetFollowTarget(van.transform);
+		Run(4f);
+		Assert.Equal(0f, camera.transform.parent.localPosition.z, 1);
 	}
 
 	[Fact]
@@ -107,6 +114,13 @@ public class DrivingTests : Scene
 		EngineLoop.Step(0.02f);
 		Assert.Equal(new Vector3(0f, 3f, -8f), camera.transform.localPosition);
 		Assert.Equal(1f, camera.transform.forward.z, 3);
+
+		// A rig given its target in the inspector cycles the same waypoints.
+		CameraRig(out GameObject inspected).FollowTarget = car.transform;
+		Run(0.1f);
+		GameGUI.Call(TextTable.GetText32(), new object[0]);
+		EngineLoop.Step(0.02f);
+		Assert.Equal(first.position, inspected.transform.position);
 	}
 
 	[Fact]
@@ -177,6 +191,11 @@ public class DrivingTests : Scene
 			Assert.Equal(new Vector3(200f, 50f, 0f), yoke.transform.position);
 			Assert.Equal(0f, CrossInput.GetAxis(TextTable.GetText05()));
 			Assert.Equal(0f, yoke.transform.localEulerAngles.z, 1);
+
+			// Hiding and showing the yoke keeps its limit.
+			handle.SetActive(false);
+			handle.SetActive(true);
+			Assert.Equal(150f, yoke.maxOffset);
 		}
 		finally
 		{
@@ -268,5 +287,13 @@ public class DrivingTests : Scene
 		Assert.False(plaza.activeSelf);
 		Assert.Same(right, world.GetTile(-1, 0));
 		Assert.Equal(9, System.Array.FindAll(Resources.FindObjectsOfTypeAll(typeof(GameObject)), o => o.name.EndsWith("(Clone)")).Length);
+
+		// New tiles copied from the plaza show, though the plaza itself is hidden by then.
+		Transform bike = Make("Bike").transform;
+		PartGenerator plazas = World(bike, 1f);
+		bike.position = new Vector3(22f, 0f, 0f);
+		Run(0.3f);
+		Assert.False(plazas.Parts[0].Prefab.activeSelf);
+		Assert.True(plazas.GetTile(1, 0).activeSelf);
 	}
 }
