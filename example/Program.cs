@@ -40,7 +40,7 @@ static class Program
 		car.tag = TextTable.GetText61();
 		Rigidbody body = car.AddComponent<Rigidbody>();
 		body.mass = 1200f;
-		car.AddComponent<CameraSettings>().f97 = new Transform[0];
+		car.AddComponent<CameraSettings>().Waypoints = new Transform[0];
 		GameObject nitro = Make("Nitro", car);
 		GameObject flame = Make("Flame", nitro);
 		flame.AddComponent<ParticleSystem>();

@@ -3,5 +3,5 @@ using UnityEngine;
 public class CameraSettings : MonoBehaviour
 {
 	// The camera waypoints that VelocityFollow steps through.
-	public Transform[] f97;
+	public Transform[] Waypoints;
 }

@@ -26,7 +26,7 @@ public class VelocityFollow : MonoBehaviour
 			{
 				// One call past the last waypoint restores the saved local pose. With n waypoints,
 				// a cycle takes n + 1 calls, and an empty array restores at once.
-				if (this.waypointIndex >= this.cameraSettings.f97.Length)
+				if (this.waypointIndex >= this.cameraSettings.Waypoints.Length)
 				{
 					this.waypointIndex = 0;
 					this.waypointMode = false;
@@ -35,7 +35,7 @@ public class VelocityFollow : MonoBehaviour
 				}
 				else
 				{
-					this.CurrentWaypoint = this.cameraSettings.f97[this.waypointIndex];
+					this.CurrentWaypoint = this.cameraSettings.Waypoints[this.waypointIndex];
 					this.waypointIndex++;
 				}
 			}

@@ -15,7 +15,7 @@ public class XGradient : BaseMeshEffect
 		// on every rebuild.
 		if (GetComponent<XTweenColor>() != null)
 		{
-			TopColor = GetComponent<XTweenColor>().f4;
+			TopColor = GetComponent<XTweenColor>().CurrentColor;
 		}
 		if (GetComponent<XTweenAlpha>() != null)
 		{

@@ -32,7 +32,7 @@ public class XHGradient : BaseMeshEffect
 		// overwrite the serialized values.
 		if (GetComponent<XTweenColor>() != null)
 		{
-			RightColor = GetComponent<XTweenColor>().f4;
+			RightColor = GetComponent<XTweenColor>().CurrentColor;
 		}
 		if (GetComponent<XTweenAlpha>() != null)
 		{

@@ -9,7 +9,7 @@ public static class XLocalization
 	/// The value for key in the text asset "Localization" (one "key = value" a line), loaded on
 	/// first use. A missing key logs a warning and returns the key.
 	/// </summary>
-	public static string f95(GameObject obj, string key)
+	public static string GetValue(GameObject obj, string key)
 	{
 		if (table == null)
 		{

@@ -25,19 +25,19 @@ public class XLocalize : MonoBehaviour
 		// Only the first match is handled: Text before Image before RawImage.
 		if (GetComponent<Text>() != null)
 		{
-			base.GetComponent<Text>().text = XLocalization.f95(base.gameObject, LocalizationKey);
+			base.GetComponent<Text>().text = XLocalization.GetValue(base.gameObject, LocalizationKey);
 		}
 		else if (GetComponent<Image>() != null)
 		{
-			ResourceFolder = XLocalization.f95(base.gameObject, Localization.TextTable.GetText102());
+			ResourceFolder = XLocalization.GetValue(base.gameObject, Localization.TextTable.GetText102());
 			// Resources.Load returns null for a missing path, which clears the sprite.
-			Sprite sprite = Resources.Load<Sprite>(ResourceFolder + XLocalization.f95(base.gameObject, LocalizationKey));
+			Sprite sprite = Resources.Load<Sprite>(ResourceFolder + XLocalization.GetValue(base.gameObject, LocalizationKey));
 			GetComponent<Image>().sprite = sprite;
 		}
 		else if (GetComponent<RawImage>() != null)
 		{
-			ResourceFolder = XLocalization.f95(base.gameObject, Localization.TextTable.GetText102());
-			Texture texture = Resources.Load<Texture>(ResourceFolder + XLocalization.f95(base.gameObject, LocalizationKey));
+			ResourceFolder = XLocalization.GetValue(base.gameObject, Localization.TextTable.GetText102());
+			Texture texture = Resources.Load<Texture>(ResourceFolder + XLocalization.GetValue(base.gameObject, LocalizationKey));
 			GetComponent<RawImage>().texture = texture;
 		}
 	}

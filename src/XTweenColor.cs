@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Tweens the colour of its Image, RawImage or Text from OriginColor to EndColor; f4 holds the
-/// current colour, which the gradients read.
+/// Tweens the colour of its Image, RawImage or Text from OriginColor to EndColor; CurrentColor
+/// holds the current colour, which the gradients read.
 /// </summary>
 public class XTweenColor : XTweener
 {
@@ -12,19 +12,19 @@ public class XTweenColor : XTweener
 	public Color FromColor;
 	public Color ToColor;
 	[HideInInspector]
-	public Color f4;
+	public Color CurrentColor;
 
 	public override void Initialize()
 	{
 		Graphic graphic = GetComponent<Graphic>();
-		f4 = graphic != null ? graphic.color : OriginColor;
+		CurrentColor = graphic != null ? graphic.color : OriginColor;
 		FromColor = OriginColor;
 		ToColor = EndColor;
 	}
 
 	public override void Apply(float a)
 	{
-		f4 = Color.Lerp(FromColor, ToColor, a);
+		CurrentColor = Color.Lerp(FromColor, ToColor, a);
 		ApplyValue();
 	}
 
@@ -32,18 +32,18 @@ public class XTweenColor : XTweener
 	{
 		Graphic graphic = GetComponent<Graphic>();
 		if (graphic != null)
-			graphic.color = f4;
+			graphic.color = CurrentColor;
 	}
 
 	public override void CaptureFrom()
 	{
-		FromColor = f4;
+		FromColor = CurrentColor;
 		ToColor = EndColor;
 	}
 
 	public override void CaptureTo()
 	{
 		FromColor = OriginColor;
-		ToColor = f4;
+		ToColor = CurrentColor;
 	}
 }

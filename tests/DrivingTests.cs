@@ -99,7 +99,7 @@ public class DrivingTests : Scene
 		Transform second = Make("Waypoint2").transform;
 		second.position = new Vector3(0f, 2f, 5f);
 		second.rotation = Quaternion.Euler(0f, 180f, 0f);
-		car.AddComponent<CameraSettings>().f97 = new[] { first, second };
+		car.AddComponent<CameraSettings>().Waypoints = new[] { first, second };
 		CameraRig(out GameObject camera);
 		Run(0.1f);
 

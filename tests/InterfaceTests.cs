@@ -126,8 +126,8 @@ public class InterfaceTests : Scene
 		Run(0.5f);
 		Assert.Equal(0.5f, title.GetComponent<Text>().color.b, 1);
 		Run(0.6f);
-		Assert.Equal(new Color(0f, 0f, 1f), tween.f4);
-		Assert.Equal(tween.f4, title.GetComponent<Text>().color);
+		Assert.Equal(new Color(0f, 0f, 1f), tween.CurrentColor);
+		Assert.Equal(tween.CurrentColor, title.GetComponent<Text>().color);
 
 		Mesh mesh = new Mesh { vertices = new[] { new Vector3(0f, 10f, 0f), new Vector3(0f, -10f, 0f), new Vector3(5f, 0f, 0f) } };
 		title.GetComponent<XGradient>().ModifyMesh(mesh);
