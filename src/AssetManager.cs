@@ -60,11 +60,11 @@ public class AssetManager : MonoBehaviour
                     cMater.Add(material.Key, material.Material);
         }
 
-        foreach (var auio in AssetAudios)
+        foreach (var audio in AssetAudios)
         {
-            if (!cAudio.ContainsKey(auio.Key))
-                if (auio.Key != string.Empty)
-                    cAudio.Add(auio.Key, auio);
+            if (!cAudio.ContainsKey(audio.Key))
+                if (audio.Key != string.Empty)
+                    cAudio.Add(audio.Key, audio);
         }
 
         // Only the prefab array is cleared after copying; the material and audio arrays stay set.
@@ -106,28 +106,28 @@ public class AssetManager : MonoBehaviour
     {
         if (cAudio.ContainsKey(name))
         {
-            GameObject pg = new GameObject("Audio");
-            var auSC = pg.AddComponent<AudioSource>();
-            // AssetAudio is a struct, so au is a copy; the changed PlayIndex has to be written
+            GameObject audioObject = new GameObject("Audio");
+            var source = audioObject.AddComponent<AudioSource>();
+            // AssetAudio is a struct, so entry is a copy; the changed PlayIndex has to be written
             // back into the dictionary or the next call starts over.
-            var au = cAudio[name];
-            AudioClip[] vau = au.Clips;
-            if (au.Loop)
+            var entry = cAudio[name];
+            AudioClip[] clips = entry.Clips;
+            if (entry.Loop)
             {
                 // Looping entries go through the clips in order and wrap around, e.g. with 3 clips
                 // PlayIndex 0,1,2,3 picks clips 0,1,2,0.
-                auSC.clip = vau[au.PlayIndex % vau.Length];
-                au.PlayIndex++;
-                cAudio[name] = au;
+                source.clip = clips[entry.PlayIndex % clips.Length];
+                entry.PlayIndex++;
+                cAudio[name] = entry;
             }
             else
-                auSC.clip = vau[Random.Range(0, vau.Length)];
+                source.clip = clips[Random.Range(0, clips.Length)];
 
-            auSC.minDistance = 10;
-            pg.transform.position = position;
-            auSC.Play();
-            Destroy(pg, auSC.clip.length);
-            return pg;
+            source.minDistance = 10;
+            audioObject.transform.position = position;
+            source.Play();
+            Destroy(audioObject, source.clip.length);
+            return audioObject;
         }
         return null;
     }

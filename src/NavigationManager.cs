@@ -12,8 +12,8 @@ public class NavigationManager : MonoBehaviour
         dicNO.Clear();
         // FindObjectsOfTypeAll also finds inactive pages, so hidden menus are registered too;
         // objects carrying any hide flag are left out.
-        Object[] objss = Resources.FindObjectsOfTypeAll(typeof(NavigationObject));
-        foreach (var obj in objss)
+        Object[] found = Resources.FindObjectsOfTypeAll(typeof(NavigationObject));
+        foreach (var obj in found)
         {
             NavigationObject a = obj as NavigationObject;
             if (a.hideFlags == HideFlags.None)

@@ -5,11 +5,11 @@ public class OrbitInput : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 {
 	public static bool IsDragging = false;
 
-	private float value;
-	private float value2;
+	private float valueX;
+	private float valueY;
 
-	private string axis = Localization.TextTable.GetText30();	
-	private string axis2 = Localization.TextTable.GetText31();
+	private string axisX = Localization.TextTable.GetText30();	
+	private string axisY = Localization.TextTable.GetText31();
 
 	private float ratio = 1f;
 
@@ -25,13 +25,13 @@ public class OrbitInput : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
 	void LateUpdate()
 	{
-		CrossInput.SetAxis(axis, value);
-		CrossInput.SetAxis(axis2, value2);
+		CrossInput.SetAxis(axisX, valueX);
+		CrossInput.SetAxis(axisY, valueY);
 
-		// The axis value eases toward zero each frame, so the camera keeps turning briefly after
+		// Each axis value eases toward zero every frame, so the camera keeps turning briefly after
 		// the finger stops.
-		value = Mathf.Lerp (value, 0, Time.deltaTime * 11);
-		value2 = Mathf.Lerp (value2, 0, Time.deltaTime * 11);
+		valueX = Mathf.Lerp (valueX, 0, Time.deltaTime * 11);
+		valueY = Mathf.Lerp (valueY, 0, Time.deltaTime * 11);
 	}
 
 	public void OnBeginDrag (PointerEventData eventData)
@@ -47,8 +47,8 @@ public class OrbitInput : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 		{
 			// Only the movement since the previous drag event is added, which is why lastPos is
 			// updated afterwards.
-			value += (eventData.position.x - lastPos.x) * ratio;
-			value2 += (eventData.position.y - lastPos.y) * ratio;		
+			valueX += (eventData.position.x - lastPos.x) * ratio;
+			valueY += (eventData.position.y - lastPos.y) * ratio;		
 			lastPos = eventData.position;
 		}
 	}

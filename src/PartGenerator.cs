@@ -92,8 +92,8 @@ public class PartGenerator : MonoBehaviour
             yield break;
         }//if
 
-        // The copy keeps the old layout readable while temples is overwritten with shifted tiles.
-        GameObject[,] oldTiles = (GameObject[,])temples.Clone();
+        // The copy keeps the old layout readable while tiles is refilled with the shifted ones.
+        GameObject[,] oldTiles = (GameObject[,])tiles.Clone();
 
 
         int deltaX = gridX - lastX;
@@ -111,7 +111,7 @@ public class PartGenerator : MonoBehaviour
             }//z
         }//x
 
-        //xhange templates
+        //remove old tiles
         for (int removeX=-1; removeX<2; ++removeX)
         {
             for (int removeZ=-1; removeZ<2; ++removeZ)
@@ -185,7 +185,7 @@ public class PartGenerator : MonoBehaviour
     }//Cpart
 
 
-    private GameObject[,] temples = new GameObject[3, 3];
+    private GameObject[,] tiles = new GameObject[3, 3];
    
 
     public int GetGridX()
@@ -217,18 +217,18 @@ public class PartGenerator : MonoBehaviour
     {
         // Offsets outside -1..1 return null, so callers can probe past the ring.
         if (x < -1 || z < -1 || x > 1 || z > 1) return null;
-        return temples[x + 1, z + 1];
+        return tiles[x + 1, z + 1];
     }
 
-    public GameObject GetTileIn(int x, int z, GameObject[,] temp)
+    public GameObject GetTileIn(int x, int z, GameObject[,] grid)
     {
         if (x < -1 || z < -1 || x > 1 || z > 1) return null;
-        return temp[x + 1, z + 1];
+        return grid[x + 1, z + 1];
     }
 
     public void SetTile(int x, int z, GameObject plot)
     {
-        temples[x + 1, z + 1] = plot;
+        tiles[x + 1, z + 1] = plot;
     }
 
     

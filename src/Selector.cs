@@ -12,7 +12,7 @@ public class Selector : MonoBehaviour {
 		// scene or this line throws.
 		spawnpoint = GameObject.Find(Localization.TextTable.GetText65()).transform;
 		GameGUI.RegisterP(Localization.TextTable.GetText75(), new GameGUI.GUIVal.valwithparam(knight_next));
-		GameGUI.RegisterP(Localization.TextTable.GetText76(), new GameGUI.GUIVal.valwithparam(knight_last));
+		GameGUI.RegisterP(Localization.TextTable.GetText76(), new GameGUI.GUIVal.valwithparam(knight_previous));
 	}
 
 	void Start () {
@@ -33,7 +33,7 @@ public class Selector : MonoBehaviour {
 		currentSelection.tag = Localization.TextTable.GetText61();
 	}
 
-	void knight_last(object[] a) {
+	void knight_previous(object[] a) {
 		position--;
 		// Wraps backward: with three prefabs, position 0 steps to 2.
 		if(position < 0) position = Prefabs.Length - 1;

@@ -22,9 +22,9 @@ public class XTweenColor : XTweener
 		ToColor = EndColor;
 	}
 
-	public override void Apply(float a)
+	public override void Apply(float factor)
 	{
-		CurrentColor = Color.Lerp(FromColor, ToColor, a);
+		CurrentColor = Color.Lerp(FromColor, ToColor, factor);
 		ApplyValue();
 	}
 

@@ -27,9 +27,9 @@ public class XTweenWidth : XTweener
 		ToWidth = TargetWidth;
 	}
 
-	public override void Apply(float a)
+	public override void Apply(float factor)
 	{
-		CurrentWidth = Mathf.Lerp(FromWidth, ToWidth, a);
+		CurrentWidth = Mathf.Lerp(FromWidth, ToWidth, factor);
 		ApplyValue();
 	}
 

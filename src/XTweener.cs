@@ -204,27 +204,27 @@ public abstract class XTweener : MonoBehaviour
 		}
 	}
 
-	public void SampleAt(float a)
+	public void SampleAt(float factor)
 	{
 		IsPlaying = false;
-		Apply(a);
+		Apply(factor);
 	}
 
-	public void SetStyle(Style a)
+	public void SetStyle(Style style)
 	{
-		Mode = a;
+		Mode = style;
 	}
 
-	public void SetComponentEnabled(bool a)
+	public void SetComponentEnabled(bool isEnabled)
 	{
-		base.enabled = a;
+		enabled = isEnabled;
 	}
 
 	public virtual void Initialize()
 	{
 	}
 
-	public virtual void Apply(float a)
+	public virtual void Apply(float factor)
 	{
 	}
 

@@ -22,13 +22,13 @@ public class YokePad : MonoBehaviour, IDragHandler, IEndDragHandler {
 		// Scales the limit set for a 1280-wide screen: 100 becomes 150 on a 1920-wide screen.
 		maxOffset = referenceMaxOffset * (Screen.width / 1280f);
 
-		StartCoroutine (Funcion ());
+		StartCoroutine (RecordOrigin ());
 
 	}
 
 
 
-	IEnumerator Funcion (){
+	IEnumerator RecordOrigin (){
 
 		yield return new WaitForEndOfFrame ();
 
@@ -45,8 +45,6 @@ public class YokePad : MonoBehaviour, IDragHandler, IEndDragHandler {
 	}
 
 	public void OnDrag (PointerEventData eventData){
-
-		Vector2 newPos = eventData.position;
 
 		Vector2 direction = eventData.position - originPosition;
 
