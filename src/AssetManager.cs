@@ -81,7 +81,7 @@ public class AssetManager : MonoBehaviour
     {
         if (cAssets.ContainsKey(name))
         {
-            return (Instantiate(cAssets[name].Prefab, position, Quaternion.identity)) as GameObject;
+            return Instantiate(cAssets[name].Prefab, position, Quaternion.identity);
         }
         return null;
     }

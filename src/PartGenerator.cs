@@ -27,9 +27,8 @@ public class PartGenerator : MonoBehaviour
 	{
         for (int i=0; i<Parts.Length; i++)
         {
-            Part part = Parts[i];
             // The weight sum is the upper bound for the random pick in PickRandomPart.
-            totalProb += part.Weight;
+            totalProb += Parts[i].Weight;
         }
 		
 		RebuildGrid();

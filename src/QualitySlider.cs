@@ -13,7 +13,7 @@ public class QualitySlider : MonoBehaviour
 		// it; a stored level equal to the slider's value fires no change, so it is applied below.
 		GetComponent<Slider> ().onValueChanged.AddListener (ApplyQuality);
 
-		GetComponent<Slider>().value = (float)PlayerPrefs.GetInt(Localization.TextTable.GetText62(), QualitySettings.GetQualityLevel());
+		GetComponent<Slider>().value = PlayerPrefs.GetInt(Localization.TextTable.GetText62(), QualitySettings.GetQualityLevel());
 		ApplyQuality (GetComponent<Slider> ().value);
 	}
 

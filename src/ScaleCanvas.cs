@@ -13,10 +13,9 @@ public class ScaleCanvas : MonoBehaviour
 		// A factor of 1 leaves the reference resolution unchanged, so no work is needed.
 		if (scaleFac != 1)
 		{
-			Canvas c = GetComponent<Canvas> ();
 			// A larger factor raises the reference resolution, which makes UI elements appear
 			// smaller.
-			c.GetComponent<CanvasScaler> ().referenceResolution *= scaleFac;
+			GetComponent<CanvasScaler> ().referenceResolution *= scaleFac;
 		}
 	}
 	

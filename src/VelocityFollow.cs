@@ -118,8 +118,8 @@ public class VelocityFollow : MonoBehaviour
 		}
 		else
 		{
-			// Converts radians to degrees. The angle is around Y, with 0 along +Z.
-			float flatAngle = Mathf.Atan2(target.x, target.z) * 57.29578f;
+			// The angle is around Y, with 0 along +Z.
+			float flatAngle = Mathf.Atan2(target.x, target.z) * Mathf.Rad2Deg;
 			if (this.spinTurnLimit > 0f)
 			{
 				float turnRate = Mathf.Abs(Mathf.DeltaAngle(this.lastFlatAngle, flatAngle)) / Time.deltaTime;

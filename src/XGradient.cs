@@ -31,33 +31,33 @@ public class XGradient : BaseMeshEffect
 			return;
 		}
 		Vector3[] vertices = mesh.vertices;
-		int num = vertices.Length;
-		if (num == 0)
+		int count = vertices.Length;
+		if (count == 0)
 		{
 			return;
 		}
 		// Min and max both start at the first vertex, which needs at least one vertex.
-		float num2 = vertices[0].y;
-		float num3 = vertices[0].y;
-		for (int i = 1; i < num; i++)
+		float minY = vertices[0].y;
+		float maxY = vertices[0].y;
+		for (int i = 1; i < count; i++)
 		{
 			float y = vertices[i].y;
-			if (y > num3)
+			if (y > maxY)
 			{
-				num3 = y;
+				maxY = y;
 			}
-			else if (y < num2)
+			else if (y < minY)
 			{
-				num2 = y;
+				minY = y;
 			}
 		}
-		float num4 = num3 - num2;
+		float height = maxY - minY;
 		Color[] colors = mesh.colors;
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < count; j++)
 		{
 			// Progress is 0 at the lowest vertex and 1 at the highest, e.g. y 10 between -10 and
 			// 30 gives 0.5.
-			colors[j] = Color32.Lerp(BottomColor, TopColor, (vertices[j].y - num2) / num4);
+			colors[j] = Color32.Lerp(BottomColor, TopColor, (vertices[j].y - minY) / height);
 		}
 		mesh.colors = colors;
 	}

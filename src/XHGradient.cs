@@ -53,34 +53,28 @@ public class XHGradient : BaseMeshEffect
 		{
 			return;
 		}
-		UIVertex uIVertex = verts[0];
-		float num = uIVertex.position.x;
-		UIVertex uIVertex2 = verts[0];
-		float num2 = uIVertex2.position.x;
+		float minX = verts[0].position.x;
+		float maxX = verts[0].position.x;
 		for (int i = 1; i < count; i++)
 		{
-			UIVertex uIVertex3 = verts[i];
-			float x = uIVertex3.position.x;
-			if (x > num2)
+			float x = verts[i].position.x;
+			if (x > maxX)
 			{
-				num2 = x;
+				maxX = x;
 			}
-			else if (x < num)
+			else if (x < minX)
 			{
-				num = x;
+				minX = x;
 			}
 		}
-		float num3 = num2 - num;
+		float width = maxX - minX;
 		for (int j = 0; j < count; j++)
 		{
-			UIVertex value = verts[j];
-			Color32 color = LeftColor;
-			Color32 color2 = RightColor;
-			UIVertex uIVertex4 = verts[j];
+			UIVertex vertex = verts[j];
 			// Left is at the minimum x and Right at the maximum, e.g. x 0 between -50 and 50 gives
 			// the midpoint colour.
-			value.color = Color32.Lerp(color, color2, (uIVertex4.position.x - num) / num3);
-			verts[j] = value;
+			vertex.color = Color32.Lerp(LeftColor, RightColor, (vertex.position.x - minX) / width);
+			verts[j] = vertex;
 		}
 	}
 }

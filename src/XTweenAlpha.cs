@@ -51,20 +51,19 @@ public class XTweenAlpha : XTweener
 	public override void ApplyValue()
 	{
 		Color c = Color.white;
-		string key = ColorKey;
-		if (key == Localization.TextTable.GetText98())
+		if (ColorKey == Localization.TextTable.GetText98())
 		{
 			c = GetComponent<Text>().color;
 			c.a = CurrentAlpha;
 			GetComponent<Text>().color = c;
 		}
-		else if (key == Localization.TextTable.GetText96())
+		else if (ColorKey == Localization.TextTable.GetText96())
 		{
 			c = GetComponent<Image>().color;
 			c.a = CurrentAlpha;
 			GetComponent<Image>().color = c;
 		}
-		else if (key == Localization.TextTable.GetText97())
+		else if (ColorKey == Localization.TextTable.GetText97())
 		{
 			c = GetComponent<RawImage>().color;
 			c.a = CurrentAlpha;

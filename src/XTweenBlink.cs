@@ -117,16 +117,15 @@ public class XTweenBlink : XTweener
 		}
 		// Children are set first, then the root by key, so the root ends with the same state
 		// either way.
-		string key = ColorKey;
-		if (key == Localization.TextTable.GetText98())
+		if (ColorKey == Localization.TextTable.GetText98())
 		{
 			GetComponent<Text>().enabled = IsVisible;
 		}
-		else if (key == Localization.TextTable.GetText96())
+		else if (ColorKey == Localization.TextTable.GetText96())
 		{
 			GetComponent<Image>().enabled = IsVisible;
 		}
-		else if (key == Localization.TextTable.GetText97())
+		else if (ColorKey == Localization.TextTable.GetText97())
 		{
 			GetComponent<RawImage>().enabled = IsVisible;
 		}

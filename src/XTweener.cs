@@ -49,7 +49,7 @@ public abstract class XTweener : MonoBehaviour
 			IsPlaying = true;
 			// A negative Elapsed counts down the Delay; the else branch below adds time until it
 			// reaches zero.
-			Elapsed = 0f - Delay;
+			Elapsed = -Delay;
 		}
 	}
 
@@ -62,7 +62,7 @@ public abstract class XTweener : MonoBehaviour
 			{
 				Delay = Mathf.Abs(Delay);
 			}
-			Elapsed = 0f - Delay;
+			Elapsed = -Delay;
 		}
 	}
 
@@ -76,8 +76,8 @@ public abstract class XTweener : MonoBehaviour
 		}
 		// Unscaled time is capped at 0.2 s per frame, so a long frame advances the tween by at
 		// most that much.
-		float num = Mathf.Min(0.2f, Time.unscaledDeltaTime);
-		if (!(Elapsed < 0f))
+		float delta = Mathf.Min(0.2f, Time.unscaledDeltaTime);
+		if (Elapsed >= 0f)
 		{
 			// Zero duration snaps to the end value for the current direction; the check below then
 			// returns before dividing by zero.
@@ -94,24 +94,23 @@ public abstract class XTweener : MonoBehaviour
 			}
 			// Once Elapsed reaches Duration the tween stops advancing, which is why reverse starts
 			// just inside the range.
-			if (!(Elapsed < Duration))
+			if (Elapsed >= Duration)
 			{
 				return;
 			}
 			if (Direction == -1)
 			{
-				Elapsed += 0f - num;
+				Elapsed -= delta;
 			}
 			else
 			{
-				Elapsed += num;
+				Elapsed += delta;
 			}
 			// Normalised progress, e.g. Elapsed 0.5 with Duration 2 gives 0.25.
 			float time = Elapsed / (Duration / 100f) / 100f;
-			time = Elapsed / (Duration / 100f) / 100f;
 			time = Curve.Evaluate(time);
 			Apply(time);
-			if (Elapsed < Duration && !(Elapsed < 0f))
+			if (Elapsed < Duration && Elapsed >= 0f)
 			{
 				return;
 			}
@@ -148,7 +147,7 @@ public abstract class XTweener : MonoBehaviour
 		}
 		else
 		{
-			Elapsed += num;
+			Elapsed += delta;
 		}
 	}
 

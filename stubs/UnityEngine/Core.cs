@@ -63,9 +63,9 @@ namespace UnityEngine
 			return (T)(Object)Spawn((GameObject)(Object)original, null, Quaternion.identity);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return Spawn((GameObject)original, position, rotation);
+			return (T)(Object)Spawn((GameObject)(Object)original, position, rotation);
 		}
 
 		static GameObject Spawn(GameObject original, Vector3? position, Quaternion rotation)
