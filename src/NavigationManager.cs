@@ -15,9 +15,9 @@ public class NavigationManager : MonoBehaviour
         Object[] found = Resources.FindObjectsOfTypeAll(typeof(NavigationObject));
         foreach (var obj in found)
         {
-            NavigationObject a = obj as NavigationObject;
-            if (a.hideFlags == HideFlags.None)
-                RegisterObject(a.ObjectName, a);
+            NavigationObject page = obj as NavigationObject;
+            if (page.hideFlags == HideFlags.None)
+                RegisterObject(page.ObjectName, page);
         }
         // Starts navigation on the page whose ObjectName is "page1", or on null if no such page
         // exists.
