@@ -54,8 +54,7 @@ public class VelocityFollow : MonoBehaviour
 		{
 			this.FollowTarget = GameManager.GetPlayer().transform;
 		}
-		this.cameraSettings = this.FollowTarget.GetComponent<CameraSettings>();
-		this.targetRigidbody = this.FollowTarget.GetComponent<Rigidbody>();
+		this.SetFollowTarget(this.FollowTarget);
 		this.cameraTransform = base.GetComponentInChildren<Camera>().transform;
 		this.originalCameraLocalPosition = this.cameraTransform.localPosition;
 		this.originalCameraLocalRotation = this.cameraTransform.localRotation;
